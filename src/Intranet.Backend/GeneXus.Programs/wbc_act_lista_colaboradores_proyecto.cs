@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using GeneXus.Utils;
 using GeneXus.Resources;
 using GeneXus.Application;
@@ -202,6 +203,42 @@ namespace GeneXus.Programs
       private GXBaseCollection<Sdtsdt_colaborador_proyecto> aP1_sdt_colaborador_proyecto ;
       private GXBaseCollection<Sdtsdt_colaborador_proyecto> AV9sdt_colaborador_proyecto ;
       private Sdtsdt_colaborador_proyecto AV10sdt_colaborador_proyectoitem ;
+   }
+
+   public class prc_llenar_sdt_colaborador_proyecto__default : IDataStoreHelper
+   {
+      public string[] getCursors( )
+      {
+         return new string[] {
+            "SELECT T1.TABL_ID, T1.TARE_ID, T2.TARE_ACarCod, T2.TARE_PROYID, T2.TARE_UseNomCom, T2.TARE_ACarDes, T1.TARE_ACT_HORTOT, T1.TARE_ACT_USUARIO, T1.TARE_ACT_ID FROM (TAREAACTIVIDAD T1 INNER JOIN TAREA T2 ON T2.TABL_ID = T1.TABL_ID AND T2.TARE_ID = T1.TARE_ID) WHERE T2.TARE_PROYID = $1 ORDER BY T1.TABL_ID, T1.TARE_ID, T1.TARE_ACT_ID"
+         } ;
+      }
+
+      public void getResults( int cursor ,
+                              IDataRecord rslt ,
+                              Object[] buf )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  ((long[]) buf[0])[0] = rslt.GetInt64(0);
+                  ((long[]) buf[1])[0] = rslt.GetInt64(1);
+                  ((string[]) buf[2])[0] = rslt.IsDBNull(2) ? "" : rslt.GetString(2);
+                  ((bool[]) buf[3])[0] = rslt.IsDBNull(2);
+                  ((string[]) buf[4])[0] = rslt.IsDBNull(3) ? "" : rslt.GetString(3);
+                  ((bool[]) buf[5])[0] = rslt.IsDBNull(3);
+                  ((string[]) buf[6])[0] = rslt.IsDBNull(4) ? "" : rslt.GetString(4);
+                  ((bool[]) buf[7])[0] = rslt.IsDBNull(4);
+                  ((string[]) buf[8])[0] = rslt.GetString(5);
+                  ((decimal[]) buf[9])[0] = rslt.IsDBNull(6) ? 0 : rslt.GetDecimal(6);
+                  ((bool[]) buf[10])[0] = rslt.IsDBNull(6);
+                  ((string[]) buf[11])[0] = rslt.IsDBNull(7) ? "" : rslt.GetString(7);
+                  ((bool[]) buf[12])[0] = rslt.IsDBNull(7);
+                  ((long[]) buf[13])[0] = rslt.GetInt64(8);
+                  return;
+         }
+      }
+
    }
 
 }
